@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class Hole : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+
+	void Update () {
+
+	}
+}
