@@ -208,7 +208,7 @@ public class PlayHUD : MonoBehaviour
 			
 			GUILayout.BeginArea(new Rect(0.0f, 0.0f, Screen.width, Screen.height/2)); // 国名
 				GUILayout.Space((Screen.height/2-(375.0f*height_rate)));
-				if(PlayCtrl.state>=PlayCtrl.State.Joudo){
+				if(PlayCtrl.state>=PlayCtrl.PlayState.BRIEFING){
 					styleLiveState.textColor=Color.white;
 					styleLive.normal=styleLiveState;
 					string str_flag_name = ""+msg_goal_jp;
@@ -232,7 +232,7 @@ public class PlayHUD : MonoBehaviour
 				}
 			GUILayout.EndArea();
 			
-			if(PlayCtrl.state==PlayCtrl.State.Tap){
+			if(PlayCtrl.state==PlayCtrl.PlayState.LUCKYSPOT){
 				string str;
 				
 				str="";
@@ -305,7 +305,7 @@ public class PlayHUD : MonoBehaviour
 			string liveon="";
 			styleLiveState.textColor=Color.white;
 			styleLive.normal=styleLiveState;
-			if(PlayCtrl.state>=PlayCtrl.State.Joudo && PlayCtrl.livemes>=0){
+			if(PlayCtrl.state>=PlayCtrl.PlayState.BRIEFING && PlayCtrl.livemes>=0){
 				liveon=mdata.stringLiveMes[PlayCtrl.livemes,PlayCtrl.livemes_var];
 				if(PlayCtrl.livemes==16){
 					liveon=PlayCtrl.livemes_score;
