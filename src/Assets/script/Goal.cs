@@ -751,7 +751,7 @@ if(dispmode == 0 || dispmode == 2){
 		goalbg_set();
 	}
   }
-  void goalbg_set() {
+  public void goalbg_set() {
 	if( MasterData.arrive >= 0 && MasterData.arrive <= 20){
 		  MasterData.goal_bg =  "goalbg_asia.png";	// ゴール背景
 		 MasterData.goal_bg_num =  3; // ゴール背景番号
