@@ -86,15 +86,15 @@ namespace UnityEngine
 		}
 	}
 
-	// areas stack rows; a horizontal group places left to right; FlexibleSpace counts as zero
+	// areas stack rows and clip what falls outside them; a horizontal group places left to right; FlexibleSpace counts as zero
 	public static class GUILayout
 	{
-		class Area { public float left, x, y, rowHeight; public bool horizontal; }
+		class Area { public Rect clip = new Rect(0, 0, Screen.width, Screen.height); public float left, x, y, rowHeight; public bool horizontal; }
 		static readonly Stack<Area> areas = new Stack<Area>();
 
 		internal static void Reset() { areas.Clear(); areas.Push(new Area()); }
 
-		public static void BeginArea(Rect r) { areas.Push(new Area { left = r.x, x = r.x, y = r.y }); }
+		public static void BeginArea(Rect r) { areas.Push(new Area { clip = r, left = r.x, x = r.x, y = r.y }); }
 		public static void EndArea() { areas.Pop(); }
 
 		public static void BeginHorizontal() { Area a = areas.Peek(); a.horizontal = true; a.x = a.left; a.rowHeight = 0; }
@@ -106,9 +106,13 @@ namespace UnityEngine
 		public static GUILayoutOption MinHeight(float minHeight) { return new GUILayoutOption { minHeight = minHeight }; }
 
 		public static void Label(string text, GUIStyle style, params GUILayoutOption[] options) { Place(text, style, options); }
-		public static bool Button(string text, GUIStyle style, params GUILayoutOption[] options) { return Engine.Clicked(Place(text, style, options)); }
+		public static bool Button(string text, GUIStyle style, params GUILayoutOption[] options)
+		{
+			Rect? r = Place(text, style, options);
+			return r != null && Engine.Clicked(r.Value);
+		}
 
-		static Rect Place(string text, GUIStyle style, GUILayoutOption[] options)
+		static Rect? Place(string text, GUIStyle style, GUILayoutOption[] options)
 		{
 			Area a = areas.Peek();
 			string plain = Engine.Plain(text);
@@ -119,6 +123,8 @@ namespace UnityEngine
 			foreach (GUILayoutOption o in options) h = Mathf.Max(h, o.minHeight);
 			Rect r = new Rect(a.horizontal ? a.x : a.left, a.y, w, h);
 			if (a.horizontal) { a.x += w; a.rowHeight = Mathf.Max(a.rowHeight, h); } else a.y += h;
+			Rect c = a.clip;
+			if (r.y >= c.y + c.height || r.y + r.height <= c.y || r.x >= c.x + c.width || r.x + r.width <= c.x) return null;
 			return GUI.Record(text, style, r);
 		}
 	}
