@@ -100,12 +100,11 @@ namespace UnityEngine
 				if (go != null) { Kill(go); objects.Remove(go); }
 			}
 			destroyQueue.Clear();
-			Time.time += Time.deltaTime;
 		}
 
 		static IEnumerable<MonoBehaviour> Behaviours()
 		{
-			return objects.Where(o => !o.destroyed).SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(b => b.enabled);
+			return objects.Where(o => !o.destroyed).SelectMany(o => o.components.OfType<MonoBehaviour>());
 		}
 
 		static void SwitchLevel()

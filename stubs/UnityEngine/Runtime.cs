@@ -8,7 +8,6 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static string streamingAssetsPath { get { return Path.Combine(AppContext.BaseDirectory, "Assets", "StreamingAssets"); } }
-		public static string loadedLevelName { get { return Engine.LevelName; } }
 		public static void LoadLevel(string name) { Debug.Log("LoadLevel " + name); Engine.pendingLevel = name; }
 		public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
 		public static void Quit() { Debug.Log("Quit"); Engine.Quitted = true; }
@@ -17,7 +16,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public const float deltaTime = 1f / 30f;
-		public static float time { get; internal set; }
 	}
 
 	public static class Screen
