@@ -29,7 +29,7 @@ public class StartTests
 	}
 
 	[Fact]
-	public void ATapSkipsEachStartScreen()
+	public void ATapSkipsEachStartScreenInEitherLanguage()
 	{
 		Game g = new Game();
 		g.Do("tap 320 500", "wait 0.1");
@@ -37,8 +37,12 @@ public class StartTests
 		g.Do("tap 320 500", "wait 0.1");
 		Assert.Equal("Menu", g.Level);
 		g = new Game("BootMessage");
-		g.Do("tap 320 500", "wait 0.1");
+		MasterData.localdata_cmn[0] = 1;
+		g.Do("wait 0.1");
+		Assert.Contains("Open up of your frontier spirit!", g.Show());
+		g.Do("tap 320 500", "wait 2.1");
 		Assert.Equal("BootSkit", g.Level);
+		Assert.Contains("A:Brazil is opposite in Japan", g.Show());
 	}
 
 	[Fact]
