@@ -327,7 +327,7 @@ public class MasterData : MonoBehaviour {
 	public int[] listLuckyspot2 = { 0, 12, 73, 160, 164, 165, 53, 152 };
 	public int[] listLuckyspot3 = { 8, 9, 22, 51, 75, 87, 120, 163, 170, 198, 204, 209 };
 	public int[] listLuckyspot4 = { 1, 3, 6, 7, 15, 17, 47, 61, 74, 78, 89, 108, 116, 155, 166, 167, 178, 180, 182, 187, 205, 210 };
-	public int[] listLuckyspot5 = Numbers(217);
+	public int[] listLuckyspot5 = Enumerable.Range(0, 217).ToArray();
 
 	// アイテム: 種類, 得点, 層(getLayerPos), カルマ
 	public int[,] itemData = {
@@ -410,11 +410,6 @@ public class MasterData : MonoBehaviour {
 		for (int i = 0; i < places.Length; i++) r[i] = i < count ? head + i.ToString("000") + tail : "";
 		return r;
 	}
-	private static int[] Numbers(int count) {
-		int[] r = new int[count];
-		for (int i = 0; i < count; i++) r[i] = i;
-		return r;
-	}
 	// エリアの国番号、-1で埋める
 	private static int[] Area(params int[] list) {
 		int[] r = new int[58];
@@ -422,9 +417,7 @@ public class MasterData : MonoBehaviour {
 		return r;
 	}
 	private static int[] Area(int from, int to) {
-		int[] list = new int[to - from + 1];
-		for (int i = 0; i < list.Length; i++) list[i] = from + i;
-		return Area(list);
+		return Area(Enumerable.Range(from, to - from + 1).ToArray());
 	}
 
 	public void LocaldataLoad() {
