@@ -89,7 +89,6 @@ public class DiaryTests
 	{
 		Game g = Diary();
 		MasterData.arrive = 160;
-		MasterData.from_list = MasterData.from_result = false;
 		Engine.Start("Arrive");
 		g.Do("wait 0.1", "tap 320 500", "wait 0.1", "tap btn_diary", "wait 0.1");
 		Assert.Equal("TravelsList", g.Level);

@@ -20,6 +20,10 @@ public class Game
 		MasterData.localdata_cmn = new int[11];
 		MasterData.localdata_goal_cnt = new int[227];
 		MasterData.localdata_goal_date = new string[227];
+		// nothing handed over from an earlier run
+		MasterData.from_list = MasterData.from_result = false;
+		MasterData.arrive = MasterData.reason = MasterData.item_get = MasterData.scoop_cnt = MasterData.karma = 0;
+		MasterData.dig_score = MasterData.dig_dist = MasterData.dig_time = 0;
 		Engine.Seed(1);
 		Engine.Start(level);
 		Engine.Frame();
