@@ -56,6 +56,8 @@ public class DiaryTests
 		Assert.Contains("老挝 (115,688", g.Show());
 		g.Do("tap 越南", "wait 0.1");
 		Assert.Equal("TravelsList", g.Level);	// not visited
+		g.Do("hold 1 150 720", "wait 0.1");
+		Assert.Equal("TravelsList", g.Level);	// a long press is no tap
 		g.Do("tap 老挝", "wait 0.1");
 		Assert.Equal("Goal", g.Level);
 		Assert.Equal(2, MasterData.arrive);
@@ -64,6 +66,14 @@ public class DiaryTests
 		Assert.Contains("到达日　2026/01/02", screen);
 		g.Do("tap 320 500", "wait 0.1");
 		Assert.Equal("TravelsList", g.Level);
+
+		// Greenland has North America's background and tune, not the last place's
+		MasterData.localdata_goal_cnt[52] = 1;
+		Game.Md.LocaldataSave();
+		g.Do("tap area_north_america", "wait 0.1", "tap 格陵兰", "wait 0.1");
+		Assert.True(g.Logged("♪ bgm_goal_america"));
+		Assert.Equal("goalbg_northamerica.png", MasterData.goal_bg);
+		g.Do("tap 320 500", "wait 0.1");
 
 		g.Do("tap area_europe", "wait 0.1");
 		Assert.Contains("英国 (115,603", g.Show());

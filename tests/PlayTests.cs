@@ -92,6 +92,10 @@ public class PlayTests
 		Assert.Equal(0f, Player.consume_level);
 		Drop(g, "ItemPrefab", "item41");
 		Assert.Equal(-1f, Player.dig_dir);
+		Digger.GetComponent<Player>().angle = 350f;
+		g.Do("hold 0.5");	// turns the other way, round past 360 degrees
+		Assert.InRange(Digger.GetComponent<Player>().angle, 60f, 64f);
+		Assert.Equal(1f, Digger.GetComponent<Animator>().GetFloat("DirX"));
 		Assert.Equal(3, PlayCtrl.item_get);
 		Player.rest_air = 50f;
 		Drop(g, "AirPrefab", "air");

@@ -75,7 +75,7 @@ public class StartTests
 	{
 		Game g = new Game("Menu");
 		g.Do("wait 0.1", "tap btn_hm");
-		Assert.True(g.Logged("OpenURL https://play.google.com/store/apps/developer?id=Example+Games"));
+		Assert.True(g.Logged("OpenURL http://games.example"));
 		g.Do("tap btn_diary", "wait 0.1");
 		Assert.Equal("TravelsTop", g.Level);
 	}

@@ -231,6 +231,7 @@ public class Player : MonoBehaviour {
 	public void AngleChg() {
 		angle -= Time.deltaTime*120f*1.2f*dig_dir;
 		if( angle < 0f ) angle += 360f;
+		if( angle >= 360f ) angle -= 360f;
 	}
 	// ’†S‚©‚ç‚Ì‹——£
 	public float DistanceFromCenter() {
@@ -380,7 +381,7 @@ public class Player : MonoBehaviour {
 					if( rest_food > 100f ) rest_food = 100f;
 					if( (int) MasterData.localdata_cmn[0] == 0 ) {
 						PlayCtrl.livemes = 17;
-						if( rest_air == 100f ) PlayCtrl.livemes = 13;
+						if( rest_food == 100f ) PlayCtrl.livemes = 13;
 					}
 					GameObject.Find ("Masterdata").GetComponent<MasterData>().sndPlaySE( 17 );
 				} else

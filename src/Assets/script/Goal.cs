@@ -707,7 +707,7 @@ if(dispmode == 0 || dispmode == 2){
 		// カラーコード
 		var wk = staff_roll_color.ToString("x2");
 		var hex = wk + wk + wk;
-		if(hex.Equals("000000ff")) hex = "010101ff";
+		if(hex.Equals("000000")) hex = "010101";
 		
 		
 		GUILayout.BeginArea(new Rect(0, 0, Screen.width, Screen.height));
@@ -769,7 +769,7 @@ if(dispmode == 0 || dispmode == 2){
 		  MasterData.goal_bgm = MasterData.SndIdx.GOAL_OCEANIA;
 		}
 		
-	if( MasterData.arrive >= 50 && MasterData.arrive <= 51){
+	if( MasterData.arrive >= 50 && MasterData.arrive <= 52){
 		  MasterData.goal_bg =  "goalbg_northamerica.png";	// ゴール背景
 		 MasterData.goal_bg_num =  11; // ゴール背景番号
 		  MasterData.goal_bgm = MasterData.SndIdx.GOAL_AMERICA;

@@ -140,7 +140,7 @@ public class MenuGUI : MonoBehaviour {
 				MasterData md4 = (MasterData)m4.GetComponent("MasterData");
 				md4.sndPlaySE(7);
 				GameObject.Find("btn_hm").SendMessage("ChangeZoom",1.2f);
-				Application.OpenURL (URL_MORE);
+				Application.OpenURL (URL_HM);
 			}
 			GameObject pt = GameObject.Find("pointer");
 			pt.transform.position = new Vector3(-10,-10,20);

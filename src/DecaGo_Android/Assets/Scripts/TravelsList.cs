@@ -436,7 +436,7 @@ public class TravelsList : MonoBehaviour
     void Update(){
         
         // タップ時間を調べる
-        if( Input.GetMouseButtonUp( 0 ) ){
+        if( Input.GetMouseButtonDown( 0 ) ){
             touch_sec = 0;
         }
         if( Input.GetMouseButtonDown( 0 ) ){
