@@ -369,7 +369,7 @@ public class Player : MonoBehaviour {
 				}
 				if(item_num < 36) PlayCtrl.item_get++;
 
-				if( (int) MasterData.localdata_cmn[0] == 0 ) {
+				if( MasterData.localdata_cmn[0] == 0 ) {
 					PlayCtrl.livemes_score = md.stringItemNameJp[item_num]+"、"+md.itemData[item_num,1]+"点get！";
 				} else {
 					PlayCtrl.livemes_score = string.Empty+md.itemData[item_num,1]+"pts";
@@ -379,7 +379,7 @@ public class Player : MonoBehaviour {
 				PlayCtrl.livemes = 16;
 				if( item_num >= 3 && item_num <= 7 ) {
 					if( rest_food > 100f ) rest_food = 100f;
-					if( (int) MasterData.localdata_cmn[0] == 0 ) {
+					if( MasterData.localdata_cmn[0] == 0 ) {
 						PlayCtrl.livemes = 17;
 						if( rest_food == 100f ) PlayCtrl.livemes = 13;
 					}

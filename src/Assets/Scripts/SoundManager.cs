@@ -66,7 +66,7 @@ public class SoundManager : MonoBehaviour {
 
 		if( p_Bundle == null ) {
 			foreach( string soundName in p_SoundList ) {
-				AudioClip audioClip = (AudioClip) Resources.Load( "Sound/" + soundName, typeof(AudioClip)) as AudioClip;
+				AudioClip audioClip = Resources.Load( "Sound/" + soundName, typeof(AudioClip)) as AudioClip;
 				if( audioClip != null ) {
 					m_Clips[ soundName ] = audioClip;
 					Debug.Log("AudioCLip Loaded "+soundName);

@@ -18,7 +18,7 @@ public class SplashLogo : MonoBehaviour {
 		AdMobAndroid.createBanner(	AdMobAndroidAd.Banner, AdMobAdPlacement.Buttom_Leftside);
 
 		Camera cam = this.gameObject.GetComponent<Camera>();
-		float screenRatio= (float)Screen.height/(float)Screen.width;
+		float screenRatio= (float)Screen.height/Screen.width;
 		// 256
 		cam.orthographicSize = ( screenRatio*3.2f )-0.003f;
 

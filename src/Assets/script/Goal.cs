@@ -733,7 +733,7 @@ if(dispmode == 0 || dispmode == 2){
 }
   void Awake() {
 	cam = this.gameObject.GetComponent<Camera>();
-	var wnd_rate =  (float)Screen.height / (float)Screen.width;
+	var wnd_rate =  (float)Screen.height / Screen.width;
 	cam.orthographicSize = wnd_rate * 3.2f - 0.003f;
 	// 背景色の設定
 	cam.backgroundColor = new Color(207.0f/255.0f, 139.0f/255.0f, 244.0f/255.0f, 1.0f);
@@ -1062,8 +1062,8 @@ if(dispmode == 0 || dispmode == 2){
 	for( var i = 0; i < 4; i++){
 	GameObject.Find("dancer"+i).SendMessage(	"SetKind", 0.4f );
 	GameObject.Find("dancer"+(i+4)).SendMessage(	"SetKind", 0.6f );
-	GameObject.Find("anime_dancer"+i).transform.position = new Vector3(-5-((float)i*0.7f), 3.08f, 0);
-	GameObject.Find("anime_dancer"+(i+4)).transform.position = new Vector3( 5+((float)i*0.7f), 3.08f, 0);
+	GameObject.Find("anime_dancer"+i).transform.position = new Vector3(-5-(i*0.7f), 3.08f, 0);
+	GameObject.Find("anime_dancer"+(i+4)).transform.position = new Vector3( 5+(i*0.7f), 3.08f, 0);
 	}
 	GameObject.Find("anime_dancer8").transform.position = new Vector3( 0, 3.08f, 0);
 	}

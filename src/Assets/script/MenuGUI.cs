@@ -27,7 +27,7 @@ public class MenuGUI : MonoBehaviour {
 			styleMes.fontSize = fsize;
 			styleMes.normal = styleMesState;
 			GUILayout.BeginArea (new Rect (0, 0, Screen.width, Screen.height));
-			GUILayout.Space ((int)(Screen.height / 2 - ((Screen.width-100) / 2 )+ 80));
+			GUILayout.Space (Screen.height / 2 - ((Screen.width-100) / 2 )+ 80);
 			GUILayout.BeginHorizontal ();
 			GUILayout.FlexibleSpace ();
 			styleQuitBG.fixedWidth = Screen.width - 160;
@@ -37,7 +37,7 @@ public class MenuGUI : MonoBehaviour {
 			GUILayout.EndHorizontal ();
 			GUILayout.EndArea ();
 			GUILayout.BeginArea (new Rect (0, 0, Screen.width, Screen.height));
-			GUILayout.Space ((int)(Screen.height / 2 - ((Screen.width-320) / 2 )+ 80));
+			GUILayout.Space (Screen.height / 2 - ((Screen.width-320) / 2 )+ 80);
 			GUILayout.BeginHorizontal ();
 			GUILayout.FlexibleSpace ();
 			string mes = "要结束了吗？\0";
@@ -109,10 +109,10 @@ public class MenuGUI : MonoBehaviour {
 			}
 			if (toucharea.Equals("btn_jpn")) {
 				MasterData.localdata_cmn[0] = 0;
-				GameObject.Find ("btn_jpn").SendMessage ("ChangeHyde", (float)1);
-				GameObject.Find("btn_jpn").SendMessage("ChangeZoom",(float)0);
-				GameObject.Find ("btn_eng").SendMessage ("ChangeHyde", (float)0);
-				GameObject.Find("btn_eng").SendMessage("ChangeZoom",(float)1.2);
+				GameObject.Find ("btn_jpn").SendMessage ("ChangeHyde", 1f);
+				GameObject.Find("btn_jpn").SendMessage("ChangeZoom",0f);
+				GameObject.Find ("btn_eng").SendMessage ("ChangeHyde", 0f);
+				GameObject.Find("btn_eng").SendMessage("ChangeZoom",1.2f);
 				GameObject tj = GameObject.Find("title_jp");
 				tj.transform.position = new Vector3(0,0,40);
 				GameObject te = GameObject.Find("title_en");
@@ -123,10 +123,10 @@ public class MenuGUI : MonoBehaviour {
 			}
 			if (toucharea.Equals("btn_eng")) {
 				MasterData.localdata_cmn[0] = 1;
-				GameObject.Find ("btn_eng").SendMessage ("ChangeHyde", (float)1);
-				GameObject.Find("btn_eng").SendMessage("ChangeZoom",(float)0);
-				GameObject.Find ("btn_jpn").SendMessage ("ChangeHyde", (float)0);
-				GameObject.Find("btn_jpn").SendMessage("ChangeZoom",(float)1.2);
+				GameObject.Find ("btn_eng").SendMessage ("ChangeHyde", 1f);
+				GameObject.Find("btn_eng").SendMessage("ChangeZoom",0f);
+				GameObject.Find ("btn_jpn").SendMessage ("ChangeHyde", 0f);
+				GameObject.Find("btn_jpn").SendMessage("ChangeZoom",1.2f);
 				GameObject tj = GameObject.Find("title_jp");
 				tj.transform.position = new Vector3(20,0,40);
 				GameObject te = GameObject.Find("title_en");
@@ -176,15 +176,15 @@ public class MenuGUI : MonoBehaviour {
 		md.LocaldataLoad ();
 		md.sndPlayBGM (1, false);
 		if (MasterData.localdata_cmn[0] == 0) {
-			GameObject.Find ("btn_jpn").SendMessage ("ChangeHyde", (float)1);
-			GameObject.Find ("btn_eng").SendMessage ("ChangeHyde", (float)0);
+			GameObject.Find ("btn_jpn").SendMessage ("ChangeHyde", 1f);
+			GameObject.Find ("btn_eng").SendMessage ("ChangeHyde", 0f);
 			GameObject tj = GameObject.Find ("title_jp");
 			tj.transform.position = new Vector3 (0, 0, 40);
 			GameObject te = GameObject.Find ("title_en");
 			te.transform.position = new Vector3 (20, 0, 40);
 		} else {
-			GameObject.Find ("btn_jpn").SendMessage ("ChangeHyde", (float)0);
-			GameObject.Find ("btn_eng").SendMessage ("ChangeHyde", (float)1);
+			GameObject.Find ("btn_jpn").SendMessage ("ChangeHyde", 0f);
+			GameObject.Find ("btn_eng").SendMessage ("ChangeHyde", 1f);
 			GameObject tj = GameObject.Find ("title_jp");
 			tj.transform.position = new Vector3 (20, 0, 40);
 			GameObject te = GameObject.Find ("title_en");
@@ -199,7 +199,7 @@ public class MenuGUI : MonoBehaviour {
 	void Awake () {
 		// カメラのサイズを設定
 		Camera cam = this.gameObject.GetComponent<Camera> ();
-		float view = (float)Screen.height / (float)Screen.width;
+		float view = (float)Screen.height / Screen.width;
 		cam.orthographicSize = view * 3.2f - 0.003f;
 	}
 }

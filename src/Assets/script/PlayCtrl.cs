@@ -95,7 +95,7 @@ public class PlayCtrl : MonoBehaviour {
 					max++;
 			}
 			if (max != num) {
-				lucky_goal_num = mdata.listLuckyspot1 [(int)Random.Range (0, num)];
+				lucky_goal_num = mdata.listLuckyspot1 [Random.Range (0, num)];
 			} else {
 				rank = 2;
 				num = mdata.listLuckyspot2.Length;
@@ -105,7 +105,7 @@ public class PlayCtrl : MonoBehaviour {
 						max++;
 				}
 				if (max != num) {
-					lucky_goal_num = mdata.listLuckyspot2 [(int)Random.Range (0, num)];
+					lucky_goal_num = mdata.listLuckyspot2 [Random.Range (0, num)];
 				} else {
 					rank = 3;
 					num = mdata.listLuckyspot3.Length;
@@ -115,7 +115,7 @@ public class PlayCtrl : MonoBehaviour {
 							max++;
 					}
 					if (max != num) {
-						lucky_goal_num = mdata.listLuckyspot3 [(int)Random.Range (0, num)];
+						lucky_goal_num = mdata.listLuckyspot3 [Random.Range (0, num)];
 					} else {
 						rank = 4;
 						num = mdata.listLuckyspot4.Length;
@@ -125,11 +125,11 @@ public class PlayCtrl : MonoBehaviour {
 								max++;
 						}
 						if (max != num) {
-							lucky_goal_num = mdata.listLuckyspot4 [(int)Random.Range (0, num)];
+							lucky_goal_num = mdata.listLuckyspot4 [Random.Range (0, num)];
 						} else {
 							rank = 5;
 							num = mdata.listLuckyspot5.Length;
-							lucky_goal_num = mdata.listLuckyspot5 [(int)Random.Range (0, num)];
+							lucky_goal_num = mdata.listLuckyspot5 [Random.Range (0, num)];
 						}
 					}
 				}
@@ -224,7 +224,7 @@ public class PlayCtrl : MonoBehaviour {
 				this.transform.position = new Vector3 (0,
 					Mathf.MoveTowards(this.transform.position.y, 30.5f, 30.0f * Time.deltaTime / 1.5f),
 					-10);
-				float view = (float)Screen.height / (float)Screen.width;
+				float view = (float)Screen.height / Screen.width;
 				cam.orthographicSize = Mathf.MoveTowards (cam.orthographicSize, view * 3.2f - 0.003f, 55.0f * Time.deltaTime / 1.5f);
 			}
 			if (anitime >= 151){
@@ -325,7 +325,7 @@ public class PlayCtrl : MonoBehaviour {
 		for (int i = 0; i < AIR_MAX; i++) {
 			air = (GameObject)Resources.Load ("AirPrefab");
 			float ang = Random.Range(0.0f,359.9f);
-			Vector3 pos = GetAttachPos (ang, (float)Random.Range (16.0f, 26.0f));
+			Vector3 pos = GetAttachPos (ang, Random.Range (16.0f, 26.0f));
 			airs [i] = (GameObject)Instantiate (air, pos, Quaternion.identity);
 			airs [i].name = "air";
 			float rand = 0.0f;

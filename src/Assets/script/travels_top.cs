@@ -138,7 +138,7 @@ public class TravelsTop : MonoBehaviour {
 	// Use this for initialization
 	void Awake(){
 		cam = gameObject.GetComponent<Camera>();
-		float aspect = (float)Screen.height/(float)Screen.width;
+		float aspect = (float)Screen.height/Screen.width;
 		cam.orthographicSize = aspect * 3.2f - 0.003f;
 		cam.backgroundColor = new Color(0.8117647f,0.54509807f,0.95686275f,1.0f);
 		cam.backgroundColor = new Color(0.20392157f,0.6745098f,1.0f,1.0f);

@@ -41,7 +41,7 @@ public class TravelsList : MonoBehaviour
     {
 
 		// 高さの比率を算出（画面制作時の高さとの比率）
-		height_rate = (float)Screen.height / 1280.0f;
+		height_rate = Screen.height / 1280.0f;
 
 
 		// 端末言語による切り替え
@@ -54,7 +54,7 @@ public class TravelsList : MonoBehaviour
 			tmp_local = (int)MasterData.localSystem.LOCAL_USA;
 		}
 
-		int font_height = (int)(Screen.width/20);
+		int font_height = Screen.width/20;
 		
         styleMesState = new GUIStyleState();
         styleMesState.textColor = Color.white;
@@ -69,10 +69,10 @@ public class TravelsList : MonoBehaviour
         // 国旗のサイズ変更
         for(int ct=0; ct<229; ct++){
 	        styleFlag[ct].fontSize = font_height;
-	        styleFlag[ct].fixedWidth = (float)MasterData.flagW * 
-	        									((float)Screen.width/ MasterData.cmn_rWidth);
-	        styleFlag[ct].fixedHeight = (float)MasterData.flagH * 
-												((float)Screen.width/ MasterData.cmn_rWidth);
+	        styleFlag[ct].fixedWidth = MasterData.flagW * 
+	        									(Screen.width/ MasterData.cmn_rWidth);
+	        styleFlag[ct].fixedHeight = MasterData.flagH * 
+												(Screen.width/ MasterData.cmn_rWidth);
         }
 		
         // 着陸するエリアが変更された時だけ処理する
@@ -130,15 +130,15 @@ public class TravelsList : MonoBehaviour
         // リストの高さを調整する
         int cellY = 90 * (int)(Screen.width / MasterData.cmn_rWidth) + 10;
         height_list = Screen.height;
-		float footer_y = (float)MasterData.footerH * height_rate;
+		float footer_y = MasterData.footerH * height_rate;
         height_list -= (int)footer_y + (Screen.height/2 + 30) - 30;
 
         // 不循環 背景
         GUILayout.BeginArea (new Rect(30, Screen.height/2+30, Screen.width-60, height_list));
         GUILayout.BeginHorizontal();
 
-        styleBg.fixedWidth  = (int)(Screen.width-60);
-        styleBg.fixedHeight = (int)(height_list);
+        styleBg.fixedWidth  = Screen.width-60;
+        styleBg.fixedHeight = height_list;
         GUILayout.Label("", styleBg);
 
         GUILayout.EndHorizontal();
@@ -386,8 +386,8 @@ public class TravelsList : MonoBehaviour
         cam= gameObject.GetComponent<Camera>();	// カメラを特定する
 
 		// 縦横比を求める
-		float ex = (float)Screen.height/(float)(Screen.width);
-		cam.orthographicSize = (float)ex * 3.2f - 0.003f;
+		float ex = (float)Screen.height/Screen.width;
+		cam.orthographicSize = ex * 3.2f - 0.003f;
 
 		// 背景色
 		cam.backgroundColor = new Color(0.2039216f,0.6745098f,1f,1);
@@ -463,13 +463,13 @@ public class TravelsList : MonoBehaviour
 		// ポインターの処理（GUILayoutはクリックが使用できないので自前のポインターを使用する）
         if( Input.GetMouseButton( 0 ) && !dragging){
 			// マウス位置をスクリーン座標からワールド座標に変換します．
-			Vector2 v = (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			Vector2 v = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			GameObject objPointer = GameObject.Find("pointer");
 			objPointer.transform.position = new Vector3(v.x, v.y, 20);
         }
 
 		// スクロールの移動先決め
-		orbitSpeedY *= (1f - ((float)Time.deltaTime * 3f));
+		orbitSpeedY *= (1f - (Time.deltaTime * 3f));
 
 
 		// バッグアニメ
