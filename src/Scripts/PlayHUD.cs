@@ -64,13 +64,13 @@ public class PlayHUD : MonoBehaviour
 		string msg_goal_en=mdata.stringListCountryEn[PlayCtrl.lucky_goal_num];
 		
 		if(Player.rest_air>=0.0f){
-			styleKuukiGauge.fixedWidth=Player.rest_air*(gaugeWidth-10.0f)/(Screen.width/640.0f)/100.0f;
+			styleKuukiGauge.fixedWidth=Player.rest_air*(gaugeWidth-10.0f)/(Screen.width/MasterData.cmn_rWidth)/100.0f;
 			
 		}else{
 			styleKuukiGauge.fixedWidth=0.0f;
 		}
 		if(Player.rest_food>=0.0f){
-			styleKuufukuGauge.fixedWidth=Player.rest_food*(gaugeWidth-10.0f)/(Screen.width/640.0f)/100.0f;
+			styleKuufukuGauge.fixedWidth=Player.rest_food*(gaugeWidth-10.0f)/(Screen.width/MasterData.cmn_rWidth)/100.0f;
 			
 		}else{
 			styleKuufukuGauge.fixedWidth=0.0f;
@@ -80,7 +80,7 @@ public class PlayHUD : MonoBehaviour
 			GUILayout.BeginArea(new Rect(0.0f, 0.0f, Screen.width, Screen.height/2));
 				GUILayout.Space(5.0f);
 				
-				Vector2 scr_pvt = new Vector2(Screen.width/640.0f, Screen.width/640.0f);
+				Vector2 scr_pvt = new Vector2(Screen.width/MasterData.cmn_rWidth, Screen.width/MasterData.cmn_rWidth);
 				Vector2 pvt_0_0 = Vector2.zero;
 				GUIUtility.ScaleAroundPivot(scr_pvt,pvt_0_0);
 				
@@ -117,7 +117,7 @@ public class PlayHUD : MonoBehaviour
 					}
 					
 					GUILayout.Space(5.0f);
-					GUILayout.Space(Screen.width-(Screen.width/(Screen.width/640.0f)));
+					GUILayout.Space(Screen.width-(Screen.width/(Screen.width/MasterData.cmn_rWidth)));
 				GUILayout.EndHorizontal();
 				
 				GUILayout.Space(5.0f);
@@ -147,7 +147,7 @@ public class PlayHUD : MonoBehaviour
 					GUILayout.Space(5.0f);
 					GUILayout.Label("",styleKuukiGauge);
 					GUILayout.Space(5.0f);
-					GUILayout.Space(Screen.width-(Screen.width/(Screen.width/640.0f)));
+					GUILayout.Space(Screen.width-(Screen.width/(Screen.width/MasterData.cmn_rWidth)));
 				GUILayout.EndHorizontal();
 				
 				GUILayout.Space(5.0f);
@@ -177,7 +177,7 @@ public class PlayHUD : MonoBehaviour
 					GUILayout.Space(5.0f);
 					GUILayout.Button("",styleKuufukuGauge);
 					GUILayout.Space(5.0f);
-					GUILayout.Space(Screen.width-(Screen.width/(Screen.width/640.0f)));
+					GUILayout.Space(Screen.width-(Screen.width/(Screen.width/MasterData.cmn_rWidth)));
 				GUILayout.EndHorizontal();
 				
 				GUILayout.Space(5.0f);
@@ -201,7 +201,7 @@ public class PlayHUD : MonoBehaviour
 					GUILayout.Label("",styleKm);
 					
 					GUILayout.Space(5.0f);
-					GUILayout.Space(Screen.width-(Screen.width/(Screen.width/640.0f)));
+					GUILayout.Space(Screen.width-(Screen.width/(Screen.width/MasterData.cmn_rWidth)));
 				GUILayout.EndHorizontal();
 				GUI.matrix = Matrix4x4.identity;
 			GUILayout.EndArea();
@@ -243,26 +243,26 @@ public class PlayHUD : MonoBehaviour
 				}
 				
 				GUILayout.BeginArea(new Rect(0.0f, 0.0f, Screen.width, Screen.height)); // あなたのラッキーゴール
-					GUILayout.Space((Screen.height/2-(375.0f*height_rate))/(Screen.width/640.0f));
+					GUILayout.Space((Screen.height/2-(375.0f*height_rate))/(Screen.width/MasterData.cmn_rWidth));
 					GUILayout.BeginHorizontal();
 					GUIUtility.ScaleAroundPivot(scr_pvt,pvt_0_0);
 					GUILayout.FlexibleSpace();
 					GUILayout.Label(str,"luckySpot");
 					GUILayout.FlexibleSpace();
-					GUILayout.Space(Screen.width-(Screen.width/(Screen.width/640.0f)));
+					GUILayout.Space(Screen.width-(Screen.width/(Screen.width/MasterData.cmn_rWidth)));
 					GUI.matrix = Matrix4x4.identity;
 					GUILayout.EndHorizontal();
 				GUILayout.EndArea();
 				
 				if(tap_wait<=1.5f){
 					GUILayout.BeginArea(new Rect(0.0f, 0.0f, Screen.width, Screen.height)); // スタートオブジェクトからボタンを押してスタートしてください。
-						GUILayout.Space(Screen.height/8*5/(Screen.width/640.0f));
+						GUILayout.Space(Screen.height/8*5/(Screen.width/MasterData.cmn_rWidth));
 						GUILayout.BeginHorizontal();
 						GUIUtility.ScaleAroundPivot(scr_pvt,pvt_0_0);
 						GUILayout.FlexibleSpace();
 						GUILayout.Label("","tap2Start");
 						GUILayout.FlexibleSpace();
-						GUILayout.Space(Screen.width-(Screen.width/(Screen.width/640.0f)));
+						GUILayout.Space(Screen.width-(Screen.width/(Screen.width/MasterData.cmn_rWidth)));
 						GUI.matrix = Matrix4x4.identity;
 						GUILayout.EndHorizontal();
 					GUILayout.EndArea();
@@ -270,25 +270,25 @@ public class PlayHUD : MonoBehaviour
 			}
 			
 			GUILayout.BeginArea(new Rect(0.0f, 0.0f, Screen.width, Screen.height)); // pronto
-				GUILayout.Space(Screen.height/3/(Screen.width/640.0f));
+				GUILayout.Space(Screen.height/3/(Screen.width/MasterData.cmn_rWidth));
 				GUILayout.BeginHorizontal();
 				GUIUtility.ScaleAroundPivot(scr_pvt,pvt_0_0);
 				GUILayout.FlexibleSpace();
 				GUILayout.Label("",stylePronto);
 				GUILayout.FlexibleSpace();
-				GUILayout.Space(Screen.width-(Screen.width/(Screen.width/640.0f)));
+				GUILayout.Space(Screen.width-(Screen.width/(Screen.width/MasterData.cmn_rWidth)));
 				GUI.matrix = Matrix4x4.identity;
 				GUILayout.EndHorizontal();
 			GUILayout.EndArea();
 			
 			GUILayout.BeginArea(new Rect(0.0f, 0.0f, Screen.width, Screen.height)); // vamos
-				GUILayout.Space(Screen.height/3/(Screen.width/640.0f));
+				GUILayout.Space(Screen.height/3/(Screen.width/MasterData.cmn_rWidth));
 				GUILayout.BeginHorizontal();
 				GUIUtility.ScaleAroundPivot(scr_pvt,pvt_0_0);
 				GUILayout.FlexibleSpace();
 				GUILayout.Label("",styleVamos);
 				GUILayout.FlexibleSpace();
-				GUILayout.Space(Screen.width-(Screen.width/(Screen.width/640.0f)));
+				GUILayout.Space(Screen.width-(Screen.width/(Screen.width/MasterData.cmn_rWidth)));
 				GUI.matrix = Matrix4x4.identity;
 				GUILayout.EndHorizontal();
 			GUILayout.EndArea();
@@ -343,7 +343,7 @@ public class PlayHUD : MonoBehaviour
 		anikuuki=0.0f;
 		anikuufuku=0.0f;
 		
-		gaugeWidth=Screen.width-(102*(Screen.width/640.0f));
+		gaugeWidth=Screen.width-(102*(Screen.width/MasterData.cmn_rWidth));
 		styleKuukiGauge.fixedWidth=gaugeWidth;
 		styleKuufukuGauge.fixedWidth=gaugeWidth;
 		styleWhite.fixedWidth=Screen.width;
@@ -356,7 +356,7 @@ public class PlayHUD : MonoBehaviour
 		mdata = master.GetComponent<MasterData>();
 		string goal_object_name = mdata.stringGoalCollider[PlayCtrl.lucky_goal_num];
 		GameObject goal = GameObject.Find(goal_object_name);
-		float angle=90+(Mathf.Atan2(goal.transform.position.y, goal.transform.position.x)*(360.0f/(3.1415927f*2)));
+		float angle=90+(Mathf.Atan2(goal.transform.position.y, goal.transform.position.x)*(360.0f/(Mathf.PI*2)));
 		GameObject arrow = GameObject.Find("ArrowC");
 		arrow.transform.position=new Vector3(goal.transform.position.x, goal.transform.position.y, 1.0f);
 		arrow.transform.rotation=Quaternion.Euler(0.0f,0.0f,angle);
@@ -367,8 +367,8 @@ public class PlayHUD : MonoBehaviour
 			styleFlag.normal.background=Resources.Load<Texture2D>("Image/Flag/"+((PlayCtrl.lucky_goal_num>=100)?"":"0")+((PlayCtrl.lucky_goal_num>=10)?"":"0")+PlayCtrl.lucky_goal_num);
 			int s_fontSize = Screen.width/20;
 			styleFlag.fontSize=s_fontSize;
-			styleFlag.fixedWidth=75.0f*(Screen.width/640.0f);
-			styleFlag.fixedHeight=50.0f*(Screen.width/640.0f);
+			styleFlag.fixedWidth=MasterData.flagW*(Screen.width/MasterData.cmn_rWidth);
+			styleFlag.fixedHeight=MasterData.flagH*(Screen.width/MasterData.cmn_rWidth);
 		}
 		
 		

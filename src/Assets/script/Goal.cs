@@ -362,7 +362,7 @@ if(dispmode == 0 || dispmode == 2){
 	 GUILayout.BeginHorizontal();
 	 GUILayout.FlexibleSpace();
 	 GUILayout.Label( "<color=#000000ff>"+ ((m_lang!=0)?"Arrival ":"到达日　")+MasterData.localdata_goal_date[ MasterData.arrive ] + "</color>", styleMes);
-	 GUILayout.Space( 20 * ((float)Screen.width / 640.0f) );
+	 GUILayout.Space( 20 * (Screen.width / MasterData.cmn_rWidth) );
 	 GUILayout.EndHorizontal();
 	}
 
@@ -448,7 +448,7 @@ if(dispmode == 0 || dispmode == 2){
 		 var memo = "国国国国国国国国国国国国国国国国国国\n国国国国国国国国国国国国国国国国国国\n国国国国国国国国国国国国国国国国国国";
 		 memo = mdata.stringGoalMemo[ MasterData.arrive ];
 		 GUILayout.BeginHorizontal();
-		 GUILayout.Space(30 * ((float)Screen.width / 640.0f));
+		 GUILayout.Space(30 * (Screen.width / MasterData.cmn_rWidth));
 		 GUILayout.Label( memo, styleMes );
 		 GUILayout.EndHorizontal();
 		 GUILayout.EndArea();
@@ -477,17 +477,17 @@ if(dispmode == 0 || dispmode == 2){
 	
 	GUI.BeginGroup(new Rect(0, 0, Screen.width, Screen.height));
 	GUILayout.BeginArea(new Rect(0, 0, Screen.width, Screen.height));
-	Vector2 new_scale = new Vector2((float)Screen.width / 640.0f, (float)Screen.width / 640.0f);
+	Vector2 new_scale = new Vector2(Screen.width / MasterData.cmn_rWidth, Screen.width / MasterData.cmn_rWidth);
     Vector2 old_pivot = Vector2.zero;  // We wish to scale to a 0, 0 pivot.
     GUIUtility.ScaleAroundPivot(new_scale, old_pivot);
 	
 		cam = base.gameObject.GetComponent<Camera>();
 		var pos = cam.WorldToScreenPoint( new Vector3(0, 2.5f, 1) );
-		GUILayout.Space( (Screen.height - pos.y)/((float)Screen.width / 640.0f) );
+		GUILayout.Space( (Screen.height - pos.y)/(Screen.width / MasterData.cmn_rWidth) );
 	
 	// 距離
 	GUILayout.BeginHorizontal();
-	GUILayout.Space(30 * ((float)Screen.width / 640.0f));
+	GUILayout.Space(30 * (Screen.width / MasterData.cmn_rWidth));
 	GUILayout.Label(string.Empty, "iconDistance");
 	GUILayout.FlexibleSpace();
 	int h = (int)MasterData.dig_dist;
@@ -504,14 +504,14 @@ if(dispmode == 0 || dispmode == 2){
 		GUILayout.Label(string.Empty, styleNums[j[i]]);
 	}
 	GUILayout.Label(string.Empty, styleKm);
-	GUILayout.Space(30 * ((float)Screen.width / 640.0f));
-	GUILayout.Space(Screen.width - (Screen.width / ((float)Screen.width / 640.0f)) );
+	GUILayout.Space(30 * (Screen.width / MasterData.cmn_rWidth));
+	GUILayout.Space(Screen.width - (Screen.width / (Screen.width / MasterData.cmn_rWidth)) );
 	GUILayout.EndHorizontal();
-	GUILayout.Space(10 * ((float)Screen.width / 640.0f));
+	GUILayout.Space(10 * (Screen.width / MasterData.cmn_rWidth));
 	
 	// タイム
 	GUILayout.BeginHorizontal();
-	GUILayout.Space(30 * ((float)Screen.width / 640.0f));
+	GUILayout.Space(30 * (Screen.width / MasterData.cmn_rWidth));
 	GUILayout.Label(string.Empty, "iconTime");
 	GUILayout.FlexibleSpace();
 	var mi = PlayCtrl.playtime_i/60;
@@ -525,14 +525,14 @@ if(dispmode == 0 || dispmode == 2){
 	GUILayout.Label(string.Empty, styleNums[10]);
 	GUILayout.Label(string.Empty, styleNums[se10]);
 	GUILayout.Label(string.Empty, styleNums[se1]);
-	GUILayout.Space(30 * ((float)Screen.width / 640.0f));
-	GUILayout.Space(Screen.width - (Screen.width / ((float)Screen.width / 640.0f)) );
+	GUILayout.Space(30 * (Screen.width / MasterData.cmn_rWidth));
+	GUILayout.Space(Screen.width - (Screen.width / (Screen.width / MasterData.cmn_rWidth)) );
 	GUILayout.EndHorizontal();
-	GUILayout.Space(10 * ((float)Screen.width / 640.0f));
+	GUILayout.Space(10 * (Screen.width / MasterData.cmn_rWidth));
 	
 	// スコア
 	GUILayout.BeginHorizontal();
-	GUILayout.Space(30 * ((float)Screen.width / 640.0f));
+	GUILayout.Space(30 * (Screen.width / MasterData.cmn_rWidth));
 	GUILayout.Label(string.Empty, "iconScore");
 	GUILayout.FlexibleSpace();
 	h = (int)MasterData.dig_score;
@@ -549,32 +549,32 @@ if(dispmode == 0 || dispmode == 2){
 		GUILayout.Label(string.Empty, styleNums[j[i]]);
 	}
 	GUILayout.Label(string.Empty, "resultPts");
-	GUILayout.Space(30 * ((float)Screen.width / 640.0f));
-	GUILayout.Space(Screen.width - (Screen.width / ((float)Screen.width / 640.0f)) );
+	GUILayout.Space(30 * (Screen.width / MasterData.cmn_rWidth));
+	GUILayout.Space(Screen.width - (Screen.width / (Screen.width / MasterData.cmn_rWidth)) );
 	GUILayout.EndHorizontal();
 	GUILayout.EndArea();
 	
 	GUILayout.BeginArea(new Rect(0, 0, Screen.width, Screen.height));
 	cam = base.gameObject.GetComponent<Camera>();
 	pos = cam.WorldToScreenPoint( new Vector3(0,-0.4f, 1) );
-	GUILayout.Space( (Screen.height - pos.y)/((float)Screen.width / 640.0f) );
+	GUILayout.Space( (Screen.height - pos.y)/(Screen.width / MasterData.cmn_rWidth) );
 	GUILayout.BeginHorizontal();
 	GUILayout.FlexibleSpace();
 	GUILayout.Label(string.Empty, styleRank);
 	GUILayout.FlexibleSpace();
-	GUILayout.Space(Screen.width - (Screen.width / ((float)Screen.width / 640.0f)) );
+	GUILayout.Space(Screen.width - (Screen.width / (Screen.width / MasterData.cmn_rWidth)) );
 	GUILayout.EndHorizontal();
 	GUILayout.EndArea();
 	
 	GUILayout.BeginArea(new Rect(0, 0, Screen.width, Screen.height));
 	cam = base.gameObject.GetComponent<Camera>();
 	pos = cam.WorldToScreenPoint( new Vector3(0, -0.5f, 1) );
-	GUILayout.Space( (Screen.height - pos.y)/((float)Screen.width / 640.0f) );
+	GUILayout.Space( (Screen.height - pos.y)/(Screen.width / MasterData.cmn_rWidth) );
 	GUILayout.BeginHorizontal();
 	GUILayout.FlexibleSpace();
 	GUILayout.Label(string.Empty, "resultRank" + ((assessment+1>=10)?string.Empty:"0")+(assessment+1));
 	GUILayout.FlexibleSpace();
-	GUILayout.Space(Screen.width - (Screen.width / ((float)Screen.width / 640.0f)) );
+	GUILayout.Space(Screen.width - (Screen.width / (Screen.width / MasterData.cmn_rWidth)) );
 	GUILayout.EndHorizontal();
 	GUILayout.EndArea();
 		

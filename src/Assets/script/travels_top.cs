@@ -49,9 +49,9 @@ public class TravelsTop : MonoBehaviour {
 		GUILayout.BeginArea (new Rect (0, 0, Screen.width, Screen.height)); 
 		cam = gameObject.GetComponent<Camera>();
 		Vector3 pos = cam.WorldToScreenPoint(new Vector3(-2.6f,2.0f,1.0f));
-		GUILayout.Space((Screen.height-pos.y)/(Screen.width/640f));
+		GUILayout.Space((Screen.height-pos.y)/(Screen.width/MasterData.cmn_rWidth));
 
-		Vector2 pvt = new Vector2(Screen.width/640f,Screen.width/640f);
+		Vector2 pvt = new Vector2(Screen.width/MasterData.cmn_rWidth,Screen.width/MasterData.cmn_rWidth);
 		Vector2 sc = Vector2.zero;
 		GUIUtility.ScaleAroundPivot(pvt,sc);
 		GUILayout.BeginHorizontal ();
@@ -67,7 +67,7 @@ public class TravelsTop : MonoBehaviour {
 			if(i==0){dotflg=1;}
 			if(dotflg==1){GUILayout.Label ("", styleNums[stv[i]]);}
 		}
-		GUILayout.Label ("", styleNums[11]);
+		GUILayout.Label ("", styleNums[(int)MasterData.num_num.NUM_MARK_KAI]);
 		GUILayout.Label ("", styleNums[2]);
 		GUILayout.Label ("", styleNums[2]);
 		GUILayout.Label ("", styleNums[7]);
@@ -76,15 +76,15 @@ public class TravelsTop : MonoBehaviour {
 		GUILayout.EndHorizontal ();
 
 		GUILayout.BeginHorizontal ();
-		GUILayout.Space(10f*(Screen.width/640f));
+		GUILayout.Space(10f*(Screen.width/MasterData.cmn_rWidth));
 		GUILayout.Label ("","totalRank"+((assessment+1>=10)?"":"0")+(assessment+1));
 		GUILayout.FlexibleSpace ();
-		GUILayout.Space(10f*(Screen.width/640f));
-		GUILayout.Space(Screen.width-Screen.width/(Screen.width/640f));
+		GUILayout.Space(10f*(Screen.width/MasterData.cmn_rWidth));
+		GUILayout.Space(Screen.width-Screen.width/(Screen.width/MasterData.cmn_rWidth));
 		GUILayout.EndHorizontal ();
 		//トータルスコア
 		GUILayout.BeginHorizontal (); 
-		GUILayout.Space(10f*(Screen.width/640f));
+		GUILayout.Space(10f*(Screen.width/MasterData.cmn_rWidth));
 		GUILayout.Label ("","pdataHiscore");
 		GUILayout.FlexibleSpace ();
 		int[] stw = new int[7];
@@ -98,8 +98,8 @@ public class TravelsTop : MonoBehaviour {
 		}
 		GUILayout.Label ("", "resultPts");
 
-		GUILayout.Space(10f*(Screen.width/640f));
-		GUILayout.Space(Screen.width-Screen.width/(Screen.width/640f));
+		GUILayout.Space(10f*(Screen.width/MasterData.cmn_rWidth));
+		GUILayout.Space(Screen.width-Screen.width/(Screen.width/MasterData.cmn_rWidth));
 		GUILayout.EndHorizontal ();
 
 
@@ -114,7 +114,7 @@ public class TravelsTop : MonoBehaviour {
 
 		for(int j=0;j<8;j++){
 			GUILayout.BeginHorizontal ();
-			GUILayout.Space(30f*(Screen.width/640f));
+			GUILayout.Space(30f*(Screen.width/MasterData.cmn_rWidth));
 			GUILayout.Label (pdataTypeStr[j,arealan],styleMes);
 			GUILayout.FlexibleSpace ();
 			if(j!=1){
@@ -127,7 +127,7 @@ public class TravelsTop : MonoBehaviour {
 				int sec = pdata[j]%60;
 				GUILayout.Label (""+hour+":"+(min>=10?"":"0")+min+":"+(sec>=10?"":"0")+sec,styleMes);
 			}
-			GUILayout.Space(30f*(Screen.width/640f));
+			GUILayout.Space(30f*(Screen.width/MasterData.cmn_rWidth));
 			GUILayout.EndHorizontal ();
 		}
 
@@ -161,7 +161,7 @@ public class TravelsTop : MonoBehaviour {
 		GameObject.Find("Masterdata").GetComponent<MasterData>().sndPlayBGM(2,true);
 
 		visitCountry = 0;
-		for(int i=0;i<227;i++){
+		for(int i=0;i<(int)MasterData.country_kind.COUNTRY_MAX;i++){
 			if(MasterData.localdata_goal_cnt[i]>0){visitCountry++;}
 		}
 		//進捗データ取得
@@ -188,7 +188,7 @@ public class TravelsTop : MonoBehaviour {
 		if(visitCountry>150){assessment++;}
 		if(visitCountry>180){assessment++;}
 		if(visitCountry>200){assessment++;}
-		if(visitCountry>=227){assessment++;}
+		if(visitCountry>=(int)MasterData.country_kind.COUNTRY_MAX){assessment++;}
 		beat = 0.0f;
 	}
 
