@@ -211,13 +211,11 @@ public class PlayHUD : MonoBehaviour
 				if(PlayCtrl.state>=PlayCtrl.PlayState.BRIEFING){
 					styleLiveState.textColor=Color.white;
 					styleLive.normal=styleLiveState;
-					string str_flag_name = ""+msg_goal_jp;
-					string str_flag_name_en = ""+msg_goal_en;
 					string flagname="";
 					if(lan==0){
-						flagname=""+str_flag_name;
+						flagname=msg_goal_jp;
 					}else{
-						flagname=""+str_flag_name_en;
+						flagname=msg_goal_en;
 					}
 					GUILayout.Space(10.0f);
 					GUILayout.BeginHorizontal();
@@ -233,9 +231,7 @@ public class PlayHUD : MonoBehaviour
 			GUILayout.EndArea();
 			
 			if(PlayCtrl.state==PlayCtrl.PlayState.LUCKYSPOT){
-				string str;
-				
-				str="";
+				string str="";
 				if(lan==0){
 					str=""+msg_goal_jp+"\n"+msg_goal_en;
 				}else{

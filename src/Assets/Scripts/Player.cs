@@ -238,8 +238,7 @@ public class Player : MonoBehaviour {
 		float x, y;
 		x = transform.position.x * transform.position.x;
 		y = transform.position.y * transform.position.y;
-		float dist = Mathf.Sqrt( x + y );
-		return dist;
+		return Mathf.Sqrt( x + y );
 	}
 
 	void OnTriggerEnter2D( Collider2D col ) {
@@ -294,8 +293,7 @@ public class Player : MonoBehaviour {
 
 				GameObject go = GameObject.Find("Masterdata");
 				MasterData md = go.GetComponent<MasterData>();
-				string str_item_num = col.gameObject.name.Substring(4);
-				int item_num = int.Parse(str_item_num);
+				int item_num = int.Parse(col.gameObject.name.Substring(4));
 				Debug.Log ("Item num = "+item_num);
 				switch( item_num ) {
 				case 3:

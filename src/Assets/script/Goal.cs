@@ -104,8 +104,7 @@ public class Goal : MonoBehaviour {
 			Application.LoadLevel("TravelsList");
 		}
 		
-	  GameObject obj = GameObject.Find( "Masterdata");
-		mdata = obj.GetComponent<MasterData>();
+		mdata = GameObject.Find( "Masterdata").GetComponent<MasterData>();
 		
 		int fontsize = Screen.width/20;
 		float wh = Screen.width/20;
@@ -441,12 +440,11 @@ if(dispmode == 0 || dispmode == 2){
 		styleMesState.textColor = Color.black;
 		styleMes.normal = styleMesState;
 		GUILayout.BeginArea(new Rect(0, 0, Screen.width, Screen.height));
-		cam = base.gameObject.GetComponent<Camera>();
+		cam = gameObject.GetComponent<Camera>();
 		var pos = cam.WorldToScreenPoint( new Vector3(0, -1.85f, 1) );
 		Debug.Log("scrPosY="+pos.y);
 		GUILayout.Space( Screen.height - pos.y );
-		 var memo = "国国国国国国国国国国国国国国国国国国\n国国国国国国国国国国国国国国国国国国\n国国国国国国国国国国国国国国国国国国";
-		 memo = mdata.stringGoalMemo[ MasterData.arrive ];
+		 var memo = mdata.stringGoalMemo[ MasterData.arrive ];
 		 GUILayout.BeginHorizontal();
 		 GUILayout.Space(30 * (Screen.width / MasterData.cmn_rWidth));
 		 GUILayout.Label( memo, styleMes );
@@ -481,7 +479,7 @@ if(dispmode == 0 || dispmode == 2){
     Vector2 old_pivot = Vector2.zero;  // We wish to scale to a 0, 0 pivot.
     GUIUtility.ScaleAroundPivot(new_scale, old_pivot);
 	
-		cam = base.gameObject.GetComponent<Camera>();
+		cam = gameObject.GetComponent<Camera>();
 		var pos = cam.WorldToScreenPoint( new Vector3(0, 2.5f, 1) );
 		GUILayout.Space( (Screen.height - pos.y)/(Screen.width / MasterData.cmn_rWidth) );
 	
@@ -555,7 +553,7 @@ if(dispmode == 0 || dispmode == 2){
 	GUILayout.EndArea();
 	
 	GUILayout.BeginArea(new Rect(0, 0, Screen.width, Screen.height));
-	cam = base.gameObject.GetComponent<Camera>();
+	cam = gameObject.GetComponent<Camera>();
 	pos = cam.WorldToScreenPoint( new Vector3(0,-0.4f, 1) );
 	GUILayout.Space( (Screen.height - pos.y)/(Screen.width / MasterData.cmn_rWidth) );
 	GUILayout.BeginHorizontal();
@@ -567,7 +565,7 @@ if(dispmode == 0 || dispmode == 2){
 	GUILayout.EndArea();
 	
 	GUILayout.BeginArea(new Rect(0, 0, Screen.width, Screen.height));
-	cam = base.gameObject.GetComponent<Camera>();
+	cam = gameObject.GetComponent<Camera>();
 	pos = cam.WorldToScreenPoint( new Vector3(0, -0.5f, 1) );
 	GUILayout.Space( (Screen.height - pos.y)/(Screen.width / MasterData.cmn_rWidth) );
 	GUILayout.BeginHorizontal();
@@ -987,8 +985,7 @@ if(dispmode == 0 || dispmode == 2){
 	dspObj1 = (GameObject)Instantiate(tmpObj1, new Vector3(0, 0, 0), Quaternion.identity);
 	dspObj1.transform.Translate(new Vector3( 0 ,-5.68f , 20));
 
-   GameObject obj = GameObject.Find( "Masterdata");
-	mdata = obj.GetComponent<MasterData>();
+	mdata = GameObject.Find( "Masterdata").GetComponent<MasterData>();
 	
 	// 背景色を設定
 	var col_r = mdata.goalBgColor[ MasterData.goal_bg_num, 0];

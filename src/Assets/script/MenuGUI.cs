@@ -78,33 +78,33 @@ public class MenuGUI : MonoBehaviour {
 		if (!quit) {
 			if (toucharea.Equals("btn_start")) {
 				GameObject.Find("btn_start").SendMessage("ChangeZoom",1.2f);
-				GameObject m4 = GameObject.Find("Masterdata");
-				MasterData md4 = (MasterData)m4.GetComponent("MasterData");
-				md4.sndPlaySE(7);
+				GameObject masterdata = GameObject.Find("Masterdata");
+				MasterData md = (MasterData)masterdata.GetComponent("MasterData");
+				md.sndPlaySE(7);
 				Application.LoadLevel("Helpstart");
 			}
 			if (toucharea.Equals("btn_help")) {
 				GameObject.Find("btn_help").SendMessage("ChangeZoom",1.2f);
-				GameObject m4 = GameObject.Find("Masterdata");
-				MasterData md4 = (MasterData)m4.GetComponent("MasterData");
-				md4.sndPlaySE(7);
-				md4.LocaldataSave ();
+				GameObject masterdata = GameObject.Find("Masterdata");
+				MasterData md = (MasterData)masterdata.GetComponent("MasterData");
+				md.sndPlaySE(7);
+				md.LocaldataSave ();
 				Application.LoadLevel("Help");
 			}
 			if (toucharea.Equals("btn_quit")) {
 				GameObject.Find("btn_quit").SendMessage("ChangeZoom",1.2f);
-				GameObject m4 = GameObject.Find("Masterdata");
-				MasterData md4 = (MasterData)m4.GetComponent("MasterData");
-				md4.sndPlaySE(21);
+				GameObject masterdata = GameObject.Find("Masterdata");
+				MasterData md = (MasterData)masterdata.GetComponent("MasterData");
+				md.sndPlaySE(21);
 				quit = true;
 			}
 			if (toucharea.Equals("btn_diary")) {
 				MasterData.from_list = true;
 				GameObject.Find("btn_diary").SendMessage("ChangeZoom",1.2f);
-				GameObject m4 = GameObject.Find("Masterdata");
-				MasterData md4 = (MasterData)m4.GetComponent("MasterData");
-				md4.sndPlaySE(7);
-				md4.LocaldataSave ();
+				GameObject masterdata = GameObject.Find("Masterdata");
+				MasterData md = (MasterData)masterdata.GetComponent("MasterData");
+				md.sndPlaySE(7);
+				md.LocaldataSave ();
 				Application.LoadLevel("TravelsTop");
 			}
 			if (toucharea.Equals("btn_jpn")) {
@@ -117,9 +117,9 @@ public class MenuGUI : MonoBehaviour {
 				tj.transform.position = new Vector3(0,0,40);
 				GameObject te = GameObject.Find("title_en");
 				te.transform.position = new Vector3(20,0,40);
-				GameObject m4 = GameObject.Find("Masterdata");
-				MasterData md4 = (MasterData)m4.GetComponent("MasterData");
-				md4.sndPlaySE(7);
+				GameObject masterdata = GameObject.Find("Masterdata");
+				MasterData md = (MasterData)masterdata.GetComponent("MasterData");
+				md.sndPlaySE(7);
 			}
 			if (toucharea.Equals("btn_eng")) {
 				MasterData.localdata_cmn[0] = 1;
@@ -131,14 +131,14 @@ public class MenuGUI : MonoBehaviour {
 				tj.transform.position = new Vector3(20,0,40);
 				GameObject te = GameObject.Find("title_en");
 				te.transform.position = new Vector3(0,0,40);
-				GameObject m4 = GameObject.Find("Masterdata");
-				MasterData md4 = (MasterData)m4.GetComponent("MasterData");
-				md4.sndPlaySE(7);
+				GameObject masterdata = GameObject.Find("Masterdata");
+				MasterData md = (MasterData)masterdata.GetComponent("MasterData");
+				md.sndPlaySE(7);
 			}
 			if (toucharea.Equals("btn_hm")) {
-				GameObject m4 = GameObject.Find("Masterdata");
-				MasterData md4 = (MasterData)m4.GetComponent("MasterData");
-				md4.sndPlaySE(7);
+				GameObject masterdata = GameObject.Find("Masterdata");
+				MasterData md = (MasterData)masterdata.GetComponent("MasterData");
+				md.sndPlaySE(7);
 				GameObject.Find("btn_hm").SendMessage("ChangeZoom",1.2f);
 				Application.OpenURL (URL_HM);
 			}

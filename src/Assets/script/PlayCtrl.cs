@@ -279,8 +279,7 @@ public class PlayCtrl : MonoBehaviour {
 		float cx = Mathf.Sin (ang * Mathf.PI / 180.0f);
 		float cy = Mathf.Cos (ang * Mathf.PI / 180.0f);		
 		// 真上から時計回りに配置
-		Vector3 keisan = new Vector3 (cx, cy, 0.0f) * dist;
-		return keisan;
+		return new Vector3 (cx, cy, 0.0f) * dist;
 	}
 
 	private void AttachHole() {
@@ -440,8 +439,7 @@ public class PlayCtrl : MonoBehaviour {
 			min = 16.0f;
 			break;
 		}
-		float fin = Random.Range (min, max);
-		return fin;
+		return Random.Range (min, max);
 	}
 
 	private float getAreaPos(int area) {
