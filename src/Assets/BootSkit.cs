@@ -99,8 +99,8 @@ public class BootSkit : MonoBehaviour {
     {
         Camera myCamera = gameObject.GetComponent<Camera>();
         // 横/縦 画面の物が必ずはまるようにする
-        float windowWidth = (float)Screen.height / Screen.width;
-        myCamera.orthographicSize = (windowWidth * 3.2f) - 0.003f;
+        float screenRatio = (float)Screen.height / Screen.width;
+        myCamera.orthographicSize = (screenRatio * 3.2f) - 0.003f;
 
         intval = 0.0f;
     }

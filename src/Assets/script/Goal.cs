@@ -129,33 +129,33 @@ public class Goal : MonoBehaviour {
 		}
 		
 if(dispmode == 0 || dispmode == 2){
-	string str1 = string.Empty;
-	string str2 = string.Empty;
-	string str3 = string.Empty;
-	string str4 = string.Empty;
+	string country1 = string.Empty;
+	string country2 = string.Empty;
+	string countryEn1 = string.Empty;
+	string countryEn2 = string.Empty;
 	if(m_lang == 0){
-		str1 = mdata.stringGoalCountryJp[ MasterData.arrive,0];
-		str2 = mdata.stringGoalCountryJp[ MasterData.arrive,1];
-		str3 = mdata.stringGoalCountryEn[ MasterData.arrive,0];
-		str4 = mdata.stringGoalCountryEn[ MasterData.arrive,1];
+		country1 = mdata.stringGoalCountryJp[ MasterData.arrive,0];
+		country2 = mdata.stringGoalCountryJp[ MasterData.arrive,1];
+		countryEn1 = mdata.stringGoalCountryEn[ MasterData.arrive,0];
+		countryEn2 = mdata.stringGoalCountryEn[ MasterData.arrive,1];
 		}else{
-		str1 = mdata.stringGoalCountryEn[ MasterData.arrive,0];
-		str2 = mdata.stringGoalCountryEn[ MasterData.arrive,1];
+		country1 = mdata.stringGoalCountryEn[ MasterData.arrive,0];
+		country2 = mdata.stringGoalCountryEn[ MasterData.arrive,1];
 		}
 	
-	var str5 = string.Empty;
-	var str6 = string.Empty;
+	var capital = string.Empty;
+	var capitalEn = string.Empty;
 	if(m_lang == 0){
-		str5 = mdata.stringGoalCapitalJp[ MasterData.arrive];
-		str6 = "<color=#ff7f00ff>"+ mdata.stringGoalCapitalEn[ MasterData.arrive] + "</color>";
+		capital = mdata.stringGoalCapitalJp[ MasterData.arrive];
+		capitalEn = "<color=#ff7f00ff>"+ mdata.stringGoalCapitalEn[ MasterData.arrive] + "</color>";
 		}else{
-		str5 = mdata.stringGoalCapitalEn[ MasterData.arrive];
+		capital = mdata.stringGoalCapitalEn[ MasterData.arrive];
 		}
-	if(str5 != string.Empty && str1 != string.Empty){
+	if(capital != string.Empty && country1 != string.Empty){
 		if(MasterData.arrive != 4){
-		str5 = "<color=#0000ffff>" + ( (m_lang!=0)?"Capital:":"首都：") + "</color><color=#000000ff>" + str5 + "</color>";
+		capital = "<color=#0000ffff>" + ( (m_lang!=0)?"Capital:":"首都：") + "</color><color=#000000ff>" + capital + "</color>";
 		}else{
-		str5 = "<color=#000000ff>" + str5 + "</color>";
+		capital = "<color=#000000ff>" + capital + "</color>";
 		}
 		}
 		
@@ -298,39 +298,39 @@ if(dispmode == 0 || dispmode == 2){
 	var fcol2 = fontcol2[n];
 	
 	 // 国
-	 if(str1 != string.Empty){
+	 if(country1 != string.Empty){
 	 	GUILayout.Space( wh );
 	 	GUILayout.BeginHorizontal();
 		GUILayout.FlexibleSpace();
-		GUILayout.Label( "<color=#"+fcol+">" + str1 + "</color>", styleMes);
+		GUILayout.Label( "<color=#"+fcol+">" + country1 + "</color>", styleMes);
 		GUILayout.FlexibleSpace();
 		GUILayout.EndHorizontal();
 		}
 		
 	 // 国英語
-	 if(str2 != string.Empty){
+	 if(country2 != string.Empty){
 		GUILayout.Space(-10);
 		GUILayout.BeginHorizontal();
 		GUILayout.FlexibleSpace();
-		GUILayout.Label( "<color=#"+fcol+">" + str2 + "</color>", styleMes);
+		GUILayout.Label( "<color=#"+fcol+">" + country2 + "</color>", styleMes);
 		GUILayout.FlexibleSpace();
 		GUILayout.EndHorizontal();
 		}
 	 // 国英語
-	 if(str3 != string.Empty){
+	 if(countryEn1 != string.Empty){
 		GUILayout.Space(-10);
 		GUILayout.BeginHorizontal();
 		GUILayout.FlexibleSpace();
-		GUILayout.Label( "<color=#"+fcol2+">" + str3 + "</color>", styleMes);
+		GUILayout.Label( "<color=#"+fcol2+">" + countryEn1 + "</color>", styleMes);
 		GUILayout.FlexibleSpace();
 		GUILayout.EndHorizontal();
 		}
 	 // 国英語
-	 if(str4 != string.Empty){
+	 if(countryEn2 != string.Empty){
 		GUILayout.Space(-10);
 		GUILayout.BeginHorizontal();
 		GUILayout.FlexibleSpace();
-		GUILayout.Label( "<color=#"+fcol2+">" + str4 + "</color>", styleMes);
+		GUILayout.Label( "<color=#"+fcol2+">" + countryEn2 + "</color>", styleMes);
 		GUILayout.FlexibleSpace();
 		GUILayout.EndHorizontal();
 		}
@@ -342,7 +342,7 @@ if(dispmode == 0 || dispmode == 2){
 	 // 首都
 	 GUILayout.BeginHorizontal();
 	 GUILayout.FlexibleSpace();
-	 GUILayout.Label( " "+str5+" ", styleMes);
+	 GUILayout.Label( " "+capital+" ", styleMes);
 	 GUILayout.FlexibleSpace();
 	 GUILayout.EndHorizontal();
 	 
@@ -350,7 +350,7 @@ if(dispmode == 0 || dispmode == 2){
 	 GUILayout.Space(-10);
 	 GUILayout.BeginHorizontal();
 	 GUILayout.FlexibleSpace();
-	 GUILayout.Label( " "+str6+" ", styleMes);
+	 GUILayout.Label( " "+capitalEn+" ", styleMes);
 	 GUILayout.FlexibleSpace();
 	 GUILayout.EndHorizontal();
 	
